@@ -1,0 +1,68 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+
+public class CameraTargetFollowPlayer : MonoBehaviour
+{
+    float distance;
+    public float Range = 1f;
+    private Rect cameraRect = new Rect(0, 0, 1, 1);
+    private Camera _camera;
+    private float _cameraSize;
+    private float _maxCameraSize;
+    private Vector3 _cameraPosition;
+    private bool flag = false;
+
+    void Start()
+    {
+        //获取当前摄像机组件
+        this._camera = Camera.main;
+
+        _cameraSize = _camera.orthographicSize;
+
+        _maxCameraSize = _cameraSize;
+
+        _cameraPosition = _camera.transform.position;
+
+    }
+
+    void Update()
+    {
+        GameObject[] _gos = GameObject.FindGameObjectsWithTag("CameraTarget");
+        foreach (var go in _gos)
+        {
+            // Only targets within Range of the camera's x affect the zoom.
+            if (_camera.transform.position.x - Range < go.transform.position.x && _camera.transform.position.x + Range > go.transform.position.x)
+            {
+                distance = go.transform.position.y - transform.position.y;
+                Debug.Log(distance);
+                // Eases the orthographic size toward the absolute vertical gap, 5% per frame, so a
+                // target 4 units away draws the size toward 4.
+                if (distance > 0)
+                {
+                    Debug.Log("Up");
+                    _ = _cameraSize * distance / _cameraSize;
+                    _camera.orthographicSize = Mathf.Lerp(_camera.orthographicSize, distance, 0.05f);
+                    flag = true;
+                }
+                else if (distance < 0)
+                {
+                    Debug.Log("Down");
+                    _ = _cameraSize * -distance / _cameraSize;
+                    _camera.orthographicSize = Mathf.Lerp(_camera.orthographicSize, -distance, 0.05f);
+                    flag = true;
+                }
+
+            }
+        }
+    }
+    /// <summary>
+    /// Restores the starting orthographic size after three seconds.
+    /// </summary>
+    IEnumerator Reset()
+    {
+        yield return new WaitForSeconds(3);
+        _camera.orthographicSize = _cameraSize;
+        flag = false;
+    }
+}
