@@ -1,6 +1,7 @@
 using System;
 using UnityEngine;
 using UnityEngine.SceneManagement;
+using UnityEngine.Tilemaps;
 
 // The engine's state is static, so the tests run one at a time.
 [assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
@@ -51,5 +52,32 @@ static class World
         player.AddComponent<Rigidbody2D>();
         player.AddComponent<BoxCollider2D>();
         return player;
+    }
+
+    /// <summary>The bird as the game joins it: Flappy, a falling body and a box.</summary>
+    public static GameObject Bird(float x, float y)
+    {
+        var bird = Solid<Flappy>("Flappy", x, y);
+        bird.AddComponent<Rigidbody2D>();
+        return bird;
+    }
+
+    public static GameObject Solid<T>(string name, float x, float y, float width = 1, float height = 1) where T : Component, new()
+    {
+        var solid = Make(name, x, y, width, height);
+        solid.AddComponent<T>();
+        solid.AddComponent<BoxCollider2D>();
+        return solid;
+    }
+
+    /// <summary>An enemy tagged and named tag, on a tilemap collider, with a renderer.</summary>
+    public static GameObject Enemy<T>(string tag, float x, float y, bool trigger) where T : Component, new()
+    {
+        var enemy = Make(tag, x, y);
+        enemy.tag = tag;
+        enemy.AddComponent<T>();
+        enemy.AddComponent<TilemapCollider2D>().isTrigger = trigger;
+        enemy.AddComponent<Renderer>();
+        return enemy;
     }
 }
