@@ -69,7 +69,7 @@ public class CameraManager : MonoBehaviour
                 count = 0;
                 // Flips passed to the opposite of the switch flag so the same target cannot
                 // re-lock until the switch changes.
-                item.Target._passed = Xor(item.Target._passed, _PublicValues._isSwitch) == false;
+                item.Target._passed = !_PublicValues._isSwitch;
             }
         }
         // After N steps the pan ends and the reached position becomes the start for the next pan.

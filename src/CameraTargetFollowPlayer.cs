@@ -35,6 +35,8 @@ public class CameraTargetFollowPlayer : MonoBehaviour
             if (_camera.transform.position.x - Range < go.transform.position.x && _camera.transform.position.x + Range > go.transform.position.x)
             {
                 distance = go.transform.position.y - transform.position.y;
+                // A zoom begins when flag turns true: the starting size comes back three seconds later.
+                if (!flag && distance != 0) StartCoroutine(Reset());
                 Debug.Log(distance);
                 // Eases the orthographic size toward the absolute vertical gap, 5% per frame, so a
                 // target 4 units away draws the size toward 4.
