@@ -93,7 +93,7 @@ namespace UnityEngine
                 for (int j = i + 1; j < boxes.Count; j++)
                 {
                     GameObject a = boxes[i], b = boxes[j];
-                    if (!Touch(a.transform, b.transform))
+                    if (!a.activeSelf || !b.activeSelf || !Touch(a.transform, b.transform))
                     {
                         continue;
                     }

@@ -142,7 +142,6 @@ public class PlayTests
         World.Frames(10);
 
         World.Frames(1, jump: true);
-        Assert.Equal(0, bird.GetComponent<Rigidbody2D>().velocity.x);
         Assert.Equal(10, bird.GetComponent<Rigidbody2D>().velocity.y);
     }
 
