@@ -10,7 +10,7 @@ namespace UnityEngine
 {
     public static class Host
     {
-        public const float DeltaTime = 0.02f;
+        const float DeltaTime = 0.02f;
         const float Gravity = -9.81f;
         const float ContactGap = 0.01f;
 
