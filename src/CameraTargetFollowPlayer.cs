@@ -43,14 +43,12 @@ public class CameraTargetFollowPlayer : MonoBehaviour
                 if (distance > 0)
                 {
                     Debug.Log("Up");
-                    _ = _cameraSize * distance / _cameraSize;
                     _camera.orthographicSize = Mathf.Lerp(_camera.orthographicSize, distance, 0.05f);
                     flag = true;
                 }
                 else if (distance < 0)
                 {
                     Debug.Log("Down");
-                    _ = _cameraSize * -distance / _cameraSize;
                     _camera.orthographicSize = Mathf.Lerp(_camera.orthographicSize, -distance, 0.05f);
                     flag = true;
                 }
