@@ -44,11 +44,11 @@ public class Flappy : MonoBehaviour
         {
             return true;
         }
-            if (collision.gameObject.gameObject.GetComponent<Floor>() != null)
+        if (collision.gameObject.GetComponent<Floor>() != null)
         {
             return true;
         }
-        if (collision.gameObject.gameObject.GetComponent<Roof>() != null)
+        if (collision.gameObject.GetComponent<Roof>() != null)
         {
             return true;
         }

@@ -13,7 +13,6 @@ namespace UnityEngine
         public string tag = "Untagged";
         public bool activeSelf { get; private set; } = true;
         public Transform transform => GetComponent<Transform>();
-        public GameObject gameObject => this;
 
         public GameObject(string name)
         {
