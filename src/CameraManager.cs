@@ -55,7 +55,7 @@ public class CameraManager : MonoBehaviour
         {
             // Eases the camera's y from the position saved at lock time to the locked target's y
             // over N physics steps; at count 25 of 50 it sits halfway.
-            transform.position = new Vector3(_cameraPosition.x, Mathf.Lerp(_cameraPosition.y, lockedTarget.transform.position.y, (float)count / (float)N), _cameraPosition.z);
+            transform.position = new Vector3(_cameraPosition.x, Mathf.Lerp(_cameraPosition.y, lockedTarget.transform.position.y, (float)count / N), _cameraPosition.z);
             count += 1;
         }
         Debug.Log(_targets.Count);
