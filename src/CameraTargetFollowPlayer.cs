@@ -11,7 +11,7 @@ public class CameraTargetFollowPlayer : MonoBehaviour
     private float _cameraSize;
     private float _maxCameraSize;
     private Vector3 _cameraPosition;
-    private bool flag = false;
+    private bool _isZooming = false;
 
     void Start()
     {
@@ -35,8 +35,8 @@ public class CameraTargetFollowPlayer : MonoBehaviour
             if (_camera.transform.position.x - Range < go.transform.position.x && _camera.transform.position.x + Range > go.transform.position.x)
             {
                 distance = go.transform.position.y - transform.position.y;
-                // A zoom begins when flag turns true: the starting size comes back three seconds later.
-                if (!flag && distance != 0) StartCoroutine(Reset());
+                // A zoom begins when _isZooming turns true: the starting size comes back three seconds later.
+                if (!_isZooming && distance != 0) StartCoroutine(Reset());
                 Debug.Log(distance);
                 // Eases the orthographic size toward the absolute vertical gap, 5% per frame, so a
                 // target 4 units away draws the size toward 4.
@@ -44,13 +44,13 @@ public class CameraTargetFollowPlayer : MonoBehaviour
                 {
                     Debug.Log("Up");
                     _camera.orthographicSize = Mathf.Lerp(_camera.orthographicSize, distance, 0.05f);
-                    flag = true;
+                    _isZooming = true;
                 }
                 else if (distance < 0)
                 {
                     Debug.Log("Down");
                     _camera.orthographicSize = Mathf.Lerp(_camera.orthographicSize, -distance, 0.05f);
-                    flag = true;
+                    _isZooming = true;
                 }
 
             }
@@ -63,6 +63,6 @@ public class CameraTargetFollowPlayer : MonoBehaviour
     {
         yield return new WaitForSeconds(3);
         _camera.orthographicSize = _cameraSize;
-        flag = false;
+        _isZooming = false;
     }
 }
