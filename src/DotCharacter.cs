@@ -5,12 +5,12 @@ public class DotCharacter : MonoBehaviour
     [SerializeField]
     public GameObject _elevator;
     PublicValues _PublicValues;
-    Rigidbody2D _Rigit2D;
+    Rigidbody2D _Rigidbody2D;
     GameObject _lastElevator = null;
 
     void Start()
     {
-        _Rigit2D = GetComponent<Rigidbody2D>();
+        _Rigidbody2D = GetComponent<Rigidbody2D>();
         _PublicValues = GameObject.Find("PublicValues").GetComponent<PublicValues>();
     }
 
